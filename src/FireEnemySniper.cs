@@ -1,0 +1,129 @@
+using UnityEngine;
+
+/// <summary>
+/// Sniper enemy that waits five seconds, then turns toward checkHitByEnemy and fires a ray every
+/// physics step. It deals 0.2 health per hitting step and has no game-over screen.
+/// </summary>
+public class FireEnemySniper : MonoBehaviour
+{
+	public Transform checkHitByEnemy;
+	public GameObject flame;
+	public Transform flamePos;
+	public AudioClip FireSound;
+	public AnimationClip Firing;
+	public Transform Model;
+	private int counter=0;
+	public static bool isDrawBloodTexture = false;
+	private Transform _me;
+	
+	private AudioSource audiosource ;
+	public AudioClip EnemyFireSound;
+	
+	bool Player_Hit = true;	
+	
+	// Use this for initialization
+	void Start ()
+	{
+		
+		if(!_me)
+		{
+			_me = transform;
+		}			
+		Model.GetComponent<Animation> ()[Firing.name].wrapMode = WrapMode.Loop;
+		
+		
+		this.counter = 0;
+		// counter stays 0 until counterr runs, so nothing turns or fires for the first five
+		// seconds.
+		this.Invoke("counterr",5);
+		
+		if (GetComponent<AudioSource>()) {
+			
+			this.audiosource = GetComponent<AudioSource> ();
+		}
+
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+
+		
+	}
+	void FixedUpdate ()
+	{
+
+		if (this.counter==1) {
+			
+			// The slerp factor is deltaTime*9. For example, at 0.02 s per step it closes 0.18 of
+			// the remaining angle.
+			_me.rotation = Quaternion.Slerp (_me.rotation, Quaternion.LookRotation (checkHitByEnemy.position - _me.position), Time.deltaTime * 9);
+			
+			// Keeps only the yaw, so the enemy stays upright.
+			_me.eulerAngles = new Vector3 (0, _me.eulerAngles.y, 0);
+			FIRE();
+		}
+	}
+	void FIRE()
+	{
+		Model.GetComponent<Animation> ().Play (Firing.name);// Fire Clip Anim
+		
+		GameObject fireFlame = Instantiate (flame, flamePos.transform.position, flamePos.transform.rotation) as GameObject; // Fire Flame With gun
+		Destroy (fireFlame, .001f);
+		
+		
+		// The direction is taken from the enemy's origin, while the ray starts at flamePos.
+		Vector3 direction = checkHitByEnemy.transform.position - transform.position;
+		Vector3 forwards = flamePos.transform.position;
+		RaycastHit hit;
+		
+		int BloodChance = Random.Range (0, 5);
+		if (Physics.Raycast (forwards, direction,out hit)) {
+			
+			if(hit.collider.tag=="Player")
+			{
+				isDrawBloodTexture=true;///TO DRAW THE BLOOD TEXTURE ON CAMERA
+				GameController.playerHealth-=.2f;//DAMAGE TO PLAYER
+
+				
+				
+				// The sound is gated to once every 0.8 seconds, while damage repeats every hitting
+				// step.
+				if(Player_Hit)
+				{
+					PlayerHit();
+					reset_Flag();
+					this.Invoke("set_Flag",.8f);								
+				}
+
+				Vector3 Hit_Dir = (hit.point - transform.position);
+				Vector3 Hit_DirReflect = Vector3.Reflect (Hit_Dir, hit.normal);
+				Debug.DrawLine (forwards, hit.point, Color.red);
+				Debug.DrawRay (hit.point, Hit_DirReflect, Color.green);
+			}
+		}
+
+	}
+	void PlayerHit()
+	{
+		if (EnemyFireSound && audiosource!=null) {
+
+			audiosource.PlayOneShot (EnemyFireSound);
+			
+		}
+	}
+	void reset_Flag()
+	{
+		Player_Hit = false;
+	}
+	
+	void set_Flag()
+	{
+		Player_Hit = true;
+	}
+	void counterr()
+	{
+		this.counter=1;	
+	}
+}
