@@ -54,7 +54,7 @@ Host.Run (1);
 Console.WriteLine ($"  after 1 s: health {GameController.playerHealth}, shot fired {FPSInputController.ShootBool}");
 Host.PressFire ();
 Host.Run (1.2f);
-Console.WriteLine ($"  the player fires; 1.2 s later: health {GameController.playerHealth:F1}, hit sounds {Host.Sounds.Count}, blood overlay drawn {Host.Drawn.Any (d => d.texture == blood)}");
+Console.WriteLine ($"  the player fires; 1.2 s later: both enemies firing {enemy1.GetComponent<FireEnemyPistol> ().enabled && enemy2.GetComponent<FireEnemyPistol> ().enabled}, health {GameController.playerHealth:F1}, hit sounds {Host.Sounds.Count}, blood overlay drawn {Host.Drawn.Any (d => d.texture == blood)}");
 UnityEngine.Object.Destroy (enemy1);
 UnityEngine.Object.Destroy (enemy2);
 Host.Run (2.6f);

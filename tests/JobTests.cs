@@ -190,17 +190,11 @@ public class JobTests : Stage
 	}
 
 	[Theory]
-	[InlineData (typeof (FireEnemy))]
-	[InlineData (typeof (FireEnemyPistol))]
-	[InlineData (typeof (FireEnemyPistol4))]
-	[InlineData (typeof (FireEnemySniper))]
-	[InlineData (typeof (FireEnemylevel5))]
-	[InlineData (typeof (FireEnemylevel11))]
+	[MemberData (nameof (EachFire))]
 	public void J7_blood_covers_the_screen_while_a_flag_is_set_and_every_flag_clears_0_3_s_later (Type flagOf)
 	{
 		var blood = new Texture ();
-		var flags = new[] { typeof (FireEnemy), typeof (FireEnemyPistol), typeof (FireEnemyPistol4), typeof (FireEnemySniper), typeof (FireEnemylevel5), typeof (FireEnemylevel11) }
-			.Select (t => t.GetField ("isDrawBloodTexture")).ToArray ();
+		var flags = Fires.Select (t => t.GetField ("isDrawBloodTexture")).ToArray ();
 		Host.Load (2, () => Obj ("Player").AddComponent<blooood> ().Blood = blood);
 		Host.Step ();
 		Assert.Empty (Host.Drawn);

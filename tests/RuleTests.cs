@@ -1,4 +1,4 @@
-using System.Linq;
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -7,17 +7,20 @@ using Xunit;
 /// </summary>
 public class RuleTests : Stage
 {
-	[Fact]
-	public void A_wall_between_enemy_and_player_takes_the_shots ()
+	[Theory]
+	[MemberData (nameof (EachFire))]
+	public void A_wall_between_enemy_and_player_takes_the_shots (Type fire)
 	{
 		Host.Load (3, () => {
-			Enemy (Player ().transform, new Vector3 (0, 0, 10), typeof (FireEnemyPistol)).AddComponent<AudioSource> ();
+			GameObject enemy = Enemy (Player ().transform, new Vector3 (0, 0, 10), fire);
+			enemy.AddComponent<AudioSource> ();
+			fire.GetField ("Gameover")?.SetValue (enemy.GetComponent (fire), Obj ("Gameover"));
 			Obj ("Wall", 0, 0, 5).AddComponent<Collider> ().radius = 2;
 		});
-		Host.Run (3);
+		Host.Run (6);
 		Assert.True (Model ().IsPlaying ("Firing"));
 		Assert.Equal (100, GameController.playerHealth);
-		Assert.False (FireEnemyPistol.isDrawBloodTexture);
+		Assert.False ((bool)fire.GetField ("isDrawBloodTexture").GetValue (null));
 		Assert.Empty (Host.Sounds);
 	}
 
@@ -80,11 +83,22 @@ public class RuleTests : Stage
 		Assert.Equal (1, Time.timeScale);
 	}
 
-	[Fact]
-	public void LevelsCompleted1_is_never_lowered ()
+	[Theory]
+	[InlineData (typeof (lvl_script))]
+	[InlineData (typeof (lvl_script1))]
+	[InlineData (typeof (lvl_script2))]
+	[InlineData (typeof (lvl_script3))]
+	[InlineData (typeof (lvl_script4))]
+	[InlineData (typeof (lvl_script5))]
+	[InlineData (typeof (lvl_script6))]
+	[InlineData (typeof (lvl_script7))]
+	[InlineData (typeof (lvl_script8))]
+	[InlineData (typeof (lvl_script9))]
+	[InlineData (typeof (lvl_script10))]
+	public void LevelsCompleted1_is_never_lowered (Type screen)
 	{
 		PlayerPrefs.SetInt ("LevelsCompleted1", 20);
-		Host.Load (14, () => Obj ("LevelPanel").AddComponent<lvl_script1> ().guiSkin = Skin ());
+		Host.Load (14, () => Set (Obj ("LevelPanel").AddComponent (screen), "guiSkin", Skin ()));
 		Host.Step (2);
 		Assert.Equal (20, PlayerPrefs.GetInt ("LevelsCompleted1"));
 		Assert.Equal (0, Time.timeScale);

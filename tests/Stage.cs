@@ -12,6 +12,8 @@ using Xunit;
 public abstract class Stage
 {
 	protected static readonly AudioClip Hit = new AudioClip { name = "Hit" };
+	protected static readonly Type[] Fires = { typeof (FireEnemy), typeof (FireEnemyPistol), typeof (FireEnemyPistol4), typeof (FireEnemySniper), typeof (FireEnemylevel5), typeof (FireEnemylevel11) };
+	public static TheoryData<Type> EachFire => new TheoryData<Type> (Fires);
 
 	protected Stage ()
 	{
