@@ -96,7 +96,8 @@ namespace UnityEngine
 				fire = false;
 				touches = 0;
 				click = null;
-				Time.now += FrameTime * Time.timeScale;
+				Time.deltaTime = FrameTime * Time.timeScale;
+				Time.now += Time.deltaTime;
 				double frameTime = Time.now;
 				foreach (Behaviour b in Behaviours ())
 					if (!b.started && b.Live) {

@@ -166,7 +166,6 @@ namespace UnityEngine
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
 		internal bool Holds (float px, float py) => px >= x && px < x + width && py >= y && py < y + height;
-		public override string ToString () => $"(x:{x:F0}, y:{y:F0}, width:{width:F0}, height:{height:F0})";
 	}
 
 	public static class Random
