@@ -22,9 +22,6 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 		static double fixedTime;
 		static long order;
-		static bool fire;
-		static int touches;
-		static (float x, float y)? click;
 		internal static bool running;
 
 		/// <summary>
@@ -53,9 +50,9 @@ namespace UnityEngine
 			Handheld.style = ActivityIndicator = AndroidActivityIndicatorStyle.DontShow;
 			OpenedUrl = null;
 			GUI.skin = null;
-			fire = false;
-			touches = 0;
-			click = null;
+			Input.fire1 = false;
+			Input.touchCount = 0;
+			GUI.click = null;
 			Drawn.Clear ();
 			Sounds.Clear ();
 			Log.Clear ();
@@ -76,9 +73,9 @@ namespace UnityEngine
 			SceneManager.Load (index);
 		}
 
-		public static void PressFire () => fire = true;
-		public static void Touch () => touches = 1;
-		public static void Click (float x, float y) => click = (x, y);
+		public static void PressFire () => Input.fire1 = true;
+		public static void Touch () => Input.touchCount = 1;
+		public static void Click (float x, float y) => GUI.click = (x, y);
 
 		public static void Run (float seconds) => Step ((int)Math.Round (seconds / FrameTime));
 
@@ -90,12 +87,6 @@ namespace UnityEngine
 		public static void Step (int frames = 1)
 		{
 			for (int i = 0; i < frames; i++) {
-				Input.fire1 = fire;
-				Input.touchCount = touches;
-				GUI.click = click;
-				fire = false;
-				touches = 0;
-				click = null;
 				Time.deltaTime = FrameTime * Time.timeScale;
 				Time.now += Time.deltaTime;
 				double frameTime = Time.now;
