@@ -130,9 +130,10 @@ public class Level8_clear : MonoBehaviour {
 	
 	void OnGUI () {
 		// Each OnGUI pass queues another GameOv call. The first fires 20 seconds after the first
-		// pass, and clearing the enemy does not cancel it.
+		// pass, unless the enemy is cleared before then, which cancels them all.
 		Invoke ("GameOv", 20f);
 		if(Enemy1 == null){
+			CancelInvoke ("GameOv");
 			Invoke ("levelc", 2.5f);
 		}
 	}
@@ -165,6 +166,7 @@ public class Level9_clear : MonoBehaviour {
 		// Same timer as level 8, but with 27 seconds.
 		Invoke ("GameOv", 27f);
 		if(Enemy1 == null){
+			CancelInvoke ("GameOv");
 			Invoke ("levelc", 2.5f);
 		}
 	}

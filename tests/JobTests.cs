@@ -280,16 +280,20 @@ public class JobTests : Stage
 			Set (script, "Enemy1", enemy = Obj ("Enemy"));
 			Set (script, "Gameover", gameover = Obj ("Gameover"));
 		});
-		Host.Run (2);
+		Host.Run (seconds - 0.2f);
 		Assert.False (level.activeSelf || gameover.activeSelf);
+		Host.Run (0.3f);
+		Assert.True (gameover.activeSelf);
+		Assert.False (level.activeSelf);
+
+		Host.Load (8);
+		Host.Run (2);
 		Object.Destroy (enemy);
 		Host.Run (2.6f);
 		Assert.True (level.activeSelf);
 		Assert.False (gun.activeSelf);
-		Host.Run (seconds - 4.8f);
+		Host.Run (seconds);
 		Assert.False (gameover.activeSelf);
-		Host.Run (0.3f);
-		Assert.True (gameover.activeSelf);
 	}
 
 	[Theory]

@@ -166,6 +166,9 @@ namespace UnityEngine
 				invokes.Add ((target, method, Time.now + delay, order++));
 		}
 
+		internal static void CancelInvoke (MonoBehaviour target, string method) =>
+			invokes.RemoveAll (call => ReferenceEquals (call.target, target) && call.method == method);
+
 		internal static void Destroy (Object target, float delay)
 		{
 			if (target)

@@ -139,6 +139,11 @@ namespace UnityEngine
 		/// queues one more.
 		/// </summary>
 		public void Invoke (string methodName, float time) => Host.Invoke (this, methodName, time);
+
+		/// <summary>
+		/// Drops every queued call of the named method of this script.
+		/// </summary>
+		public void CancelInvoke (string methodName) => Host.CancelInvoke (this, methodName);
 	}
 
 	public class Collider : Component
