@@ -15,7 +15,7 @@ public class GameController : MonoBehaviour {
 		// Out of health: handsup's game-over panel opens.
 		if (playerHealth <= 0)
 		{
-			handsup.test = true;
+			handsup.isGameOver = true;
 		}
 	}
 }

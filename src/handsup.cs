@@ -9,14 +9,14 @@ public class handsup : MonoBehaviour
 	/// Static, so every instance shares one flag; Start clears it, so each scene load begins with
 	/// the panel hidden.
 	/// </summary>
-	public static  bool test;
+	public static  bool isGameOver;
 	public handsup()
 	{
 	}
 	
 	private void  Start ()
 	{
-		test = false;
+		isGameOver = false;
 	}
 	
 	private void  Update ()
@@ -24,7 +24,7 @@ public class handsup : MonoBehaviour
 	}
 	void OnGUI()
 	{
-		if (test) {
+		if (isGameOver) {
 			
 			//it will stop progress of the game
 			Time.timeScale = 0f;

@@ -19,7 +19,7 @@ public abstract class Stage
 	{
 		Host.Reset ();
 		Spawned.At.Clear ();
-		handsup.test = false;
+		handsup.isGameOver = false;
 		FireEnemy.isDrawBloodTexture = FireEnemyPistol.isDrawBloodTexture = FireEnemyPistol4.isDrawBloodTexture = false;
 		FireEnemySniper.isDrawBloodTexture = FireEnemylevel5.isDrawBloodTexture = FireEnemylevel11.isDrawBloodTexture = false;
 	}
