@@ -70,13 +70,13 @@ public class FireEnemy:MonoBehaviour {
 		// The muzzle flame is removed almost at once, so it shows for about one frame.
 		Destroy(_explosion,0.001f);
 		Vector3 forward = checkHitByEnemy.transform.position - transform.position;    
-		Vector3 pos1= flamePos.transform.position;
+		Vector3 origin= flamePos.transform.position;
 		
 		RaycastHit hit;
 		int index = Random.Range(0, 5);
 		// The ray starts at the muzzle but its direction comes from the enemy's origin. Damage
 		// only counts when the first collider it hits is tagged Player.
-		if (Physics.Raycast(pos1, forward, out hit))
+		if (Physics.Raycast(origin, forward, out hit))
 		{
 			if(hit.collider.tag == "Player")
 			{
@@ -103,7 +103,7 @@ public class FireEnemy:MonoBehaviour {
 				Vector3 reflectedVector = Vector3.Reflect(newDirectionOfRay, hit.normal);
 				// Draw the original ray, then the bounced ray
 				
-				Debug.DrawLine(pos1, hit.point, Color.red);
+				Debug.DrawLine(origin, hit.point, Color.red);
 				Debug.DrawRay(hit.point, reflectedVector, Color.green);
 			}//end player tag
 		}

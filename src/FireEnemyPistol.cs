@@ -71,14 +71,14 @@ public class FireEnemyPistol:MonoBehaviour
 		// The muzzle flame is removed almost at once, so it shows for about one frame.
 		Destroy(_explosion,0.001f);
 		Vector3 forward = checkHitByEnemy.transform.position - transform.position;    
-		Vector3 pos1= flamePos.transform.position;
+		Vector3 origin= flamePos.transform.position;
 		
 		RaycastHit hit;
 		int index = Random.Range(0, 5);
 		
 		// The ray starts at the muzzle, but its direction comes from the enemy's origin. Only a
 		// first hit tagged Player counts.
-		if (Physics.Raycast(pos1, forward, out hit))
+		if (Physics.Raycast(origin, forward, out hit))
 		{
 			if(hit.collider.tag == "Player")
 			{
@@ -104,7 +104,7 @@ public class FireEnemyPistol:MonoBehaviour
 				Vector3 newDirectionOfRay = hit.point - transform.position;
 				Vector3 reflectedVector = Vector3.Reflect(newDirectionOfRay, hit.normal);
 				// Draw the original ray, then the bounced ray
-				Debug.DrawLine(pos1, hit.point, Color.red);
+				Debug.DrawLine(origin, hit.point, Color.red);
 				Debug.DrawRay(hit.point, reflectedVector, Color.green);
 			}//end player tag
 		}

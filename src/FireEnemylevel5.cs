@@ -78,11 +78,11 @@ public class FireEnemylevel5 : MonoBehaviour
 		
 		// The direction is measured from the enemy's origin, while the ray starts at flamePos.
 		Vector3 direction = checkHitByEnemy.transform.position - transform.position;
-		Vector3 forwards = flamePos.transform.position;
+		Vector3 origin = flamePos.transform.position;
 		RaycastHit hit;
 		
 		int BloodChance = Random.Range (0, 5);
-		if (Physics.Raycast (forwards, direction,out hit)) {
+		if (Physics.Raycast (origin, direction,out hit)) {
 			
 			if(hit.collider.tag=="Player")
 			{
@@ -101,7 +101,7 @@ public class FireEnemylevel5 : MonoBehaviour
 				
 				Vector3 Hit_Dir = (hit.point - transform.position);
 				Vector3 Hit_DirReflect = Vector3.Reflect (Hit_Dir, hit.normal);
-				Debug.DrawLine (forwards, hit.point, Color.red);
+				Debug.DrawLine (origin, hit.point, Color.red);
 				Debug.DrawRay (hit.point, Hit_DirReflect, Color.green);
 			}
 		}
